@@ -31,6 +31,7 @@ namespace FriendFeed {
 	public class Entry {
 		public string Body;    
 		public string Url;
+		public DateTime Date;
 		public User From;
 		public Service Service;
 		public List<Comment> Comments;
@@ -47,6 +48,7 @@ namespace FriendFeed {
 			// The from element must be present; User reads its children directly.
 			From = new User(Util.ChildElement(element, "from"));
 			Url = Util.ChildValue(element, "url");
+			Date = DateTime.Parse(Util.ChildValue(element, "date"));
 
 			Comments = new List<Comment>();
 			// GetElementsByTagName searches every depth below the entry, not only direct children.

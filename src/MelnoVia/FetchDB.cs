@@ -78,9 +78,7 @@ namespace MelnoVia
         /// <returns>Objeto reader contendo apenas parte do campo especificado da tabela.</returns>
         public OleDbDataReader SelectThumbnail(int i)
         {
-            // Only feed_ID comes back, so the reader tells how many thumbnails a feed has, not
-            // where they are.
-            reader = db.select("SELECT feed_ID FROM [Thumbnail] WHERE [Thumbnail].feed_ID =" + i);
+            reader = db.select("SELECT url FROM [Thumbnail] WHERE [Thumbnail].feed_ID =" + i);
             return reader;
         }
 

@@ -40,13 +40,13 @@ namespace MelnoVia
             // Tahoma file must exist at this path or CreateFont throws.
             BaseFont bf = BaseFont.CreateFont(@"c:\windows\fonts\tahoma.ttf", BaseFont.IDENTITY_H, true);
 
-            f1 = new Font(bf, 10, Font.NORMAL, BaseColor.BLACK);
-            f2 = new Font(bf, 8, Font.NORMAL, BaseColor.GRAY);
-            f3 = new Font(bf, 8, Font.NORMAL, BaseColor.BLUE);
-            f4 = new Font(bf, 9, Font.NORMAL, BaseColor.BLACK);
-            f5 = new Font(bf, 40, Font.NORMAL, BaseColor.BLACK);
-            f6 = new Font(bf, 20, Font.ITALIC, BaseColor.GRAY);// Texto cinza, itálico
-            f7 = new Font(bf, 20, Font.BOLD, BaseColor.DARK_GRAY);// Texto cinza, negrito
+            f1 = new Font(bf, 10, Font.NORMAL, BaseColor.Black);
+            f2 = new Font(bf, 8, Font.NORMAL, BaseColor.Gray);
+            f3 = new Font(bf, 8, Font.NORMAL, BaseColor.Blue);
+            f4 = new Font(bf, 9, Font.NORMAL, BaseColor.Black);
+            f5 = new Font(bf, 40, Font.NORMAL, BaseColor.Black);
+            f6 = new Font(bf, 20, Font.ITALIC, BaseColor.Gray);// Texto cinza, itálico
+            f7 = new Font(bf, 20, Font.BOLD, BaseColor.DarkGray);// Texto cinza, negrito
 
             table = new PdfPTable(1);
             // Row cells set no direction of their own, so they follow this one, and the
@@ -72,7 +72,9 @@ namespace MelnoVia
             catch
             {
                 bitmap = Properties.Resources.nomugshot_large1;
-                img = Image.GetInstance(bitmap, BaseColor.WHITE);
+                MemoryStream stream = new MemoryStream();
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                img = Image.GetInstance(stream.ToArray());
             }
 
             // Forced to 100 by 100 points whatever the source aspect ratio.
