@@ -34,10 +34,12 @@ namespace MelnoVia
             OleDbDataAdapter adapter = new OleDbDataAdapter();
             adapter.SelectCommand = SQLcommand;
             // Open throws if the connection is already open, for instance while a reader from
-            // select is still in use.
+            // select is still in use. Close runs even when the command fails.
             con.Open();
-            SQLcommand.ExecuteNonQuery();
-            con.Close();
+            try
+            { SQLcommand.ExecuteNonQuery(); }
+            finally
+            { con.Close(); }
         }
 
         /// <summary>
@@ -54,8 +56,10 @@ namespace MelnoVia
             OleDbDataAdapter adapte = new OleDbDataAdapter();
             adapte.SelectCommand = SQLcommand;
             con.Open();
-            SQLcommand.ExecuteNonQuery();
-            con.Close();
+            try
+            { SQLcommand.ExecuteNonQuery(); }
+            finally
+            { con.Close(); }
         }
 
         /// <summary>
@@ -69,9 +73,13 @@ namespace MelnoVia
             SQLcommand.CommandText = s;
             SQLcommand.Connection = con;
             // The connection stays open after return because the reader reads through it; the
-            // caller closes it through SqlCon.
+            // caller closes it through SqlCon. A command that fails closes it here.
             SqlCon.Open();
-            OleDbDataReader reader = SQLcommand.ExecuteReader();
+            OleDbDataReader reader;
+            try
+            { reader = SQLcommand.ExecuteReader(); }
+            catch
+            { con.Close(); throw; }
             return reader; 
         }
 

@@ -23,7 +23,7 @@ namespace MelnoVia
             {
                 cat.Create(connString);
             }
-            catch
+            catch when (File.Exists(accessFile))
             {
                 db = new DataBase(connString);
                 delete();

@@ -31,9 +31,8 @@ namespace MelnoVia
             catch (Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.Message, e.GetType().ToString());
-                // Returning here leaves the fonts and the table unset, and later calls assume they
-                // exist.
-                return;
+                // Passed on, so no half-built document reaches the writers.
+                throw;
             }
 
             // IDENTITY_H with embedding lets accented text and the bullet glyphs render. The
@@ -206,9 +205,8 @@ namespace MelnoVia
         {
             // Nothing is caught here, so a missing or unreadable file reaches the caller.
             Image img = Image.GetInstance(url);
-            // Shrinks by a fixed 95 by 70 points: a 200 by 150 image becomes 105 by 80. Images
-            // must be wider than 95 and taller than 70 to keep a positive size.
-            img.ScaleAbsolute((float)(img.Width - 95), (float)(img.Height - 70));
+            // Shrinks to half size, keeping the aspect ratio: a 200 by 150 image becomes 100 by 75.
+            img.ScalePercent(50);
             PdfPCell c = new PdfPCell(img);
             c.Border = Rectangle.NO_BORDER;
             c.Padding = 10;

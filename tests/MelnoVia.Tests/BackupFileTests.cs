@@ -68,11 +68,24 @@ public class BackupFileTests
     }
 
     [Fact]
-    public void A_select_left_open_refuses_the_next()
+    public void A_select_left_open_refuses_the_next_but_a_failed_command_does_not()
     {
-        FetchDB fetch = new FetchDB(MakeBackup());
+        string file = MakeBackup();
+        FetchDB fetch = new FetchDB(file);
         fetch.selectFeed();
 
         Assert.Throws<InvalidOperationException>(() => fetch.selectLike(0));
+
+        Insert insert = new Insert();
+        insert.createDatabase(Temp(".mdb"));
+        insert.insertFeed(0, "ana", "Ana's feed", "First", "10/08/2009", "Flickr");
+        Assert.ThrowsAny<Exception>(() => insert.insertFeed(0, "ana", "Ana's feed", "First", "10/08/2009", "Flickr"));
+        insert.insertLike(0, "Bruno");
+
+        string empty = Temp(".mdb");
+        File.WriteAllText(empty, "");
+        fetch = new FetchDB(file);
+        Assert.ThrowsAny<Exception>(() => fetch.selectFeed(empty));
+        Assert.Equal(2, Rows(fetch, fetch.selectFeed(file), 3).Count);
     }
 }

@@ -113,6 +113,7 @@ public class JobTests : IClassFixture<FriendFeedServer>
         Assert.Equal(2, pdf.NumberOfPages);
         Assert.Equal(1, Images(pdf, 1));
         Assert.Equal(1, Images(pdf, 2));
+        Assert.Equal("System.IO.DirectoryNotFoundException", Shown(() => form.book(Path.Combine(BackupFileTests.Temp(""), "book.pdf"))));
     }
 
     [Fact]
