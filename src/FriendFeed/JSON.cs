@@ -60,21 +60,21 @@ namespace FriendFeed {
 				Likes.Add(new Like(likeElement));
 
 			Thumbnails = new List<Thumbnail>();
-			foreach (XmlElement likeElement in element.GetElementsByTagName("thumbnail"))
-				Thumbnails.Add(new Thumbnail(likeElement));
+			foreach (XmlElement thumbnailElement in element.GetElementsByTagName("thumbnail"))
+				Thumbnails.Add(new Thumbnail(thumbnailElement));
 		}
 	}
 
 	public class User {
 		public string Type;
 		public string Id;
-		public string Pivate;
+		public string Private;
 		public string Name;
 
 		public User(XmlElement element) {
 			Type = Util.ChildValue(element, "type");
 			Id = Util.ChildValue(element, "id");
-			Pivate = Util.ChildValue(element, "private");
+			Private = Util.ChildValue(element, "private");
 			Name = Util.ChildValue(element, "name");
 		}
 	}
