@@ -53,8 +53,8 @@ namespace MelnoVia
 
             SQLcommand.CommandText = s;
 
-            OleDbDataAdapter adapte = new OleDbDataAdapter();
-            adapte.SelectCommand = SQLcommand;
+            OleDbDataAdapter adapter = new OleDbDataAdapter();
+            adapter.SelectCommand = SQLcommand;
             con.Open();
             try
             { SQLcommand.ExecuteNonQuery(); }
